@@ -1,0 +1,56 @@
+using GooglePlayGames;
+using UnityEngine;
+
+namespace Assets.Classes
+{
+    /// <summary>
+    /// Every call does nothing when the player is not signed in; nothing is queued for later.
+    /// </summary>
+    public static class GooglePlayHelper
+    {
+        public static void UnlockAchievement(string id)
+        {
+            if (PlayGamesPlatform.Instance.IsAuthenticated())
+            {
+                // Progress 100 marks the achievement as fully unlocked.
+                UnityEngine.Social.ReportProgress(id, 100, (bool success) =>
+                {
+                });
+            }
+        }
+
+        public static void ReportScore(string id, int score)
+        {
+            if (PlayGamesPlatform.Instance.IsAuthenticated())
+            {
+                UnityEngine.Social.ReportScore(score, id, (bool success) => { });
+            }
+        }
+
+        public static void AddReportScore(string id, int newScore, string playerPref)
+        {
+            if (PlayGamesPlatform.Instance.IsAuthenticated())
+            {
+                // The running total lives in PlayerPrefs: 40 stored plus 15 new reports 55.
+                int actualScore = PlayerPrefs.GetInt(playerPref, 0);
+
+                UnityEngine.Social.ReportScore(
+                    actualScore + newScore,
+                    id,
+                    (bool success) =>
+                    {
+                        // The new total is stored only once the report callback runs.
+                        PlayerPrefs.SetInt(playerPref, actualScore + newScore);
+                    });
+            }
+        }
+
+        public static void AddEvent(string id)
+        {
+            if (PlayGamesPlatform.Instance.IsAuthenticated())
+            {
+                PlayGamesPlatform.Instance.Events.IncrementEvent(id, 1);
+            }
+        }
+    }
+}
