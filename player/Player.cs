@@ -62,8 +62,8 @@ public static class Player
                     field.GetComponent<InputField>().onEndEdit.Invoke(argument);
                 }
                 break;
-            case "wait":
-                frames = Math.Max(1, (int)Math.Round(double.Parse(argument, CultureInfo.InvariantCulture) * 60));
+            case "wait" when double.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out double seconds):
+                frames = Math.Max(1, (int)Math.Round(seconds * 60));
                 break;
             case "back":
                 Engine.PressKey(KeyCode.Escape);
