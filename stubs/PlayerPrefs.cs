@@ -34,9 +34,10 @@ namespace UnityEngine
         {
             get
             {
-                if (loadedPath != FilePath)
+                string path = FilePath;
+                if (loadedPath != path)
                 {
-                    loadedPath = FilePath;
+                    loadedPath = path;
                     store = File.Exists(loadedPath) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(loadedPath)) : new Store();
                 }
                 return store;

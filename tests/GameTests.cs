@@ -56,6 +56,11 @@ public class GameTests : IDisposable
         return GameObject.Find(name).GetComponent<Text>().text;
     }
 
+    private static string PictureOf(string name)
+    {
+        return GameObject.Find(name).GetComponent<Image>().sprite.name;
+    }
+
     private static bool Shown(string name)
     {
         return GameObject.Find(name) != null;
@@ -181,7 +186,7 @@ public class GameTests : IDisposable
         Assert.False(Shown("ImageAnswer"));
 
         Run("click PopUp", "click ButtonOption2", "click PopUp", "click ButtonOption3");
-        Assert.Equal("1.3", GameObject.Find("ImageAnswer").GetComponent<Image>().sprite.name);
+        Assert.Equal("1.3", PictureOf("ImageAnswer"));
         Assert.False(Shown("PopUpExplanationText"));
 
         Run("click PopUp", "back");
@@ -207,7 +212,7 @@ public class GameTests : IDisposable
         Run("click PopUp");
         for (int index = 0; index < question.getNumberOfImages(); index++)
         {
-            Assert.Equal(question.getImageQuestion(index), GameObject.Find("ImageQuestionVertical").GetComponent<Image>().sprite.name);
+            Assert.Equal(question.getImageQuestion(index), PictureOf("ImageQuestionVertical"));
             Assert.False(Shown("ButtonOption1"));
             Wait(question.getImageTime(index) + 1);
         }
@@ -225,10 +230,10 @@ public class GameTests : IDisposable
         PlayerPrefs.SetInt("Level Position", 6);
         OpenLevel(6);
         Run("click PopUp");
-        Assert.Equal("5.14", GameObject.Find("ImageQuestionVertical").GetComponent<Image>().sprite.name);
+        Assert.Equal("5.14", PictureOf("ImageQuestionVertical"));
         Assert.Equal("P1: Presta atención a la siguiente imagen", TextOf("DescriptionTextVertical"));
         Run("wait 2.1");
-        Assert.Equal("Transparent", GameObject.Find("ImageQuestionVertical").GetComponent<Image>().sprite.name);
+        Assert.Equal("Transparent", PictureOf("ImageQuestionVertical"));
         Run("wait 4.2");
         Assert.Equal("P1: ¿Que pieza había en la casilla b2 ?", TextOf("DescriptionTextVertical"));
         Assert.True(Shown("ButtonOption4"));
