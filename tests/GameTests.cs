@@ -357,6 +357,11 @@ public class GameTests : IDisposable
             Assert.False(string.IsNullOrEmpty(level.name));
             Assert.False(string.IsNullOrEmpty(level.explanation));
             Assert.NotEmpty(level.questions);
+            foreach (Question question in level.questions)
+            {
+                string[] options = { question.option1, question.option2, question.option3, question.option4 };
+                Assert.Single(options, option => option == options[question.answer - 1]);
+            }
         }
         Assert.Equal(18, new Level(1).questions.Count);
         Assert.Equal("Esta vez hemos logrado ocupar el tablero mediante triángulos equiláteros del mismo tamaño, cuya base son 4 casillas. ¿Cuántos triángulos se pueden poner como máximo sin que estos compartan casillas?", new Level(7).questions[9].textquestion);

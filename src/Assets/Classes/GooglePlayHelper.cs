@@ -33,15 +33,14 @@ namespace Assets.Classes
             {
                 // The running total lives in PlayerPrefs: 40 stored plus 15 new reports 55.
                 int actualScore = PlayerPrefs.GetInt(playerPref, 0);
+                // The new total is stored before the report, so a second call made before this
+                // report's callback runs adds to it.
+                PlayerPrefs.SetInt(playerPref, actualScore + newScore);
 
                 UnityEngine.Social.ReportScore(
                     actualScore + newScore,
                     id,
-                    (bool success) =>
-                    {
-                        // The new total is stored only once the report callback runs.
-                        PlayerPrefs.SetInt(playerPref, actualScore + newScore);
-                    });
+                    (bool success) => { });
             }
         }
 

@@ -244,7 +244,7 @@ namespace Assets.Classes
                 // entry per item in the answer options. Here that is four entries for
                 // "pn-pn-pb-CN". The sequence length and the option length must agree.
                 questions.Add(new Question("Observa la secuencia de imágenes y elige la opción correcta", "pn-pn-pb-CN", "pn-pn-pb-CB", "pn-pb-pb-CN", "pn-pn-pb-pn", 1, "", "BP;BP;WP;BKN", "5.1"));
-                questions.Add(new Question("Observa la secuencia de imágenes y elige la opción correcta", "pb-pn-pb-CB", "pb-pn-pb-CB", "pb-pb-pb-CN", "pb-pn-pb-pn", 1, "", "WP;BP;WP;WKN", "5.2"));
+                questions.Add(new Question("Observa la secuencia de imágenes y elige la opción correcta", "pb-pn-pb-CB", "pb-pn-pb-CN", "pb-pb-pb-CN", "pb-pn-pb-pn", 1, "", "WP;BP;WP;WKN", "5.2"));
                 questions.Add(new Question("Observa la secuencia de imágenes y elige la opción correcta", "AN-AB-CN-CN-pb", "AN-AB-CB-CB-pb", "AN-AB-CB-CN-pb", "AN-AB-CN-CN-pb", 3, "", "BB;WB;WKN;BKN;WP", "5.3"));
                 questions.Add(new Question("Observa la secuencia de imágenes y elige la opción correcta", "pb-AN-CN-AN-pb", "pb-AB-CN-AN-pb", "pb-AB-CN-AB-pb", "pb-AB-CB-AB-pb", 2, "", "WP;WB;BKN;BB;WP", "5.4"));
                 // Options here use ";" as separator while neighbouring questions use "-". The
