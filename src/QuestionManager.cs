@@ -92,13 +92,13 @@ public class QuestionManager : MonoBehaviour
         levelToPlay = new Level(level);
 
         
-        // Assigning onEndEdit replaces any listeners already set, so SubmitName is the only
+        // Assigning onEndEdit replaces any listeners already set, so SubmitAnswer is the only
         // handler and stores the typed number when editing ends.
-        InputField inputPlayername = GameObject.Find("InputField").GetComponent<InputField>();
+        InputField answerInput = GameObject.Find("InputField").GetComponent<InputField>();
         InputField.SubmitEvent mEvent = new InputField.SubmitEvent();
         
-        mEvent.AddListener(SubmitName);
-        inputPlayername.onEndEdit = mEvent;            
+        mEvent.AddListener(SubmitAnswer);
+        answerInput.onEndEdit = mEvent;            
 
         // Level 1 opens with the welcome text as a large popup: one line per dismissal, split on
         // '\n'. This text has six lines.
@@ -150,9 +150,9 @@ public class QuestionManager : MonoBehaviour
                 timePassedForImages++;
                 // The image index counts up as timeCounter counts down: with 3 images, counter 3,
                 // 2, 1 gives index 0, 1, 2.
-                int Question_TimeToWait_index = levelToPlay.questions[actualQuestion].hasMultipleImage() ? levelToPlay.questions[actualQuestion].getNumberOfImages() - timeCounter : 0;
+                int imageIndex = levelToPlay.questions[actualQuestion].hasMultipleImage() ? levelToPlay.questions[actualQuestion].getNumberOfImages() - timeCounter : 0;
 
-                if ((timePassedForImages / levelToPlay.questions[actualQuestion].getImageTime(Question_TimeToWait_index)) > 1)
+                if ((timePassedForImages / levelToPlay.questions[actualQuestion].getImageTime(imageIndex)) > 1)
                 {
                     timeCounter--;
                     timePassedForImages = 0;
@@ -466,9 +466,9 @@ public class QuestionManager : MonoBehaviour
         if (levelToPlay.questions[actualQuestion].hasImageQuestion())
         {
             this.activateImage(true);
-            int Question_TimeToWait_index = levelToPlay.questions[actualQuestion].hasMultipleImage() ? levelToPlay.questions[actualQuestion].getNumberOfImages() - timeCounter : 0;
+            int imageIndex = levelToPlay.questions[actualQuestion].hasMultipleImage() ? levelToPlay.questions[actualQuestion].getNumberOfImages() - timeCounter : 0;
             
-            string pathQuestionImage = "Ejercicios/" + levelToPlay.questions[actualQuestion].getImageQuestion(Question_TimeToWait_index);
+            string pathQuestionImage = "Ejercicios/" + levelToPlay.questions[actualQuestion].getImageQuestion(imageIndex);
 
             // An empty image name for the current step hides the image instead of loading the bare
             // folder path.
@@ -544,10 +544,10 @@ public class QuestionManager : MonoBehaviour
         }
     }
     
-    void SubmitName(string arg0)
+    void SubmitAnswer(string typedText)
     {
         // TryParse sets numericAnswer to 0 when the text is not a whole number.
-        int.TryParse(arg0, out numericAnswer);
+        int.TryParse(typedText, out numericAnswer);
     }
     
     private void setText(string text)
