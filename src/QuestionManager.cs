@@ -129,7 +129,7 @@ public class QuestionManager : MonoBehaviour
 
     private Text getTextFromObjectName(string objectName)
     {
-        return GameObject.Find(objectName).GetComponent<Text>(); ;
+        return GameObject.Find(objectName).GetComponent<Text>();
     }
 
     void Update()
@@ -211,7 +211,7 @@ public class QuestionManager : MonoBehaviour
 
             // The last question's explanation is added only when it was answered correctly. This
             // dialog overwrites the text set by AnswerCorrect.
-            bool hasExtraExplanation = correctAnswer && !string.IsNullOrEmpty(levelToPlay.questions[actualQuestion].explanation) && levelToPlay.questions[actualQuestion].explanation.Length > 0;
+            bool hasExtraExplanation = correctAnswer && !string.IsNullOrEmpty(levelToPlay.questions[actualQuestion].explanation);
             string explanationMessage = string.Empty;
             if (hasExtraExplanation)
             {
@@ -281,7 +281,6 @@ public class QuestionManager : MonoBehaviour
         }
         else
         {
-            ShowDialog("¡Te equivocaste!");
             ShowDialog("¡Te equivocaste!");
             return false;
         }
@@ -588,7 +587,6 @@ public class QuestionManager : MonoBehaviour
 
     private bool UseHorizontal()
     {
-        levelToPlay.questions[actualQuestion].hasMultipleImage();
         return false;
     }
 

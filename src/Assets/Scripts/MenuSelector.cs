@@ -31,8 +31,7 @@ namespace Assets.Scripts
             for (int level = 1; level < nLevels + 1; level++)
             {
 
-                bool res = level <= actualLevel;
-                GameObject.Find("Button Level " + level).GetComponent<Button>().interactable = res;
+                GameObject.Find("Button Level " + level).GetComponent<Button>().interactable = level <= actualLevel;
             }
         }
 
